@@ -18,10 +18,21 @@ namespace alvivik.wpf.control.datagrid.Events
         /// </summary>
         private void DataGridCell_PreviewKeyDown(Object sender, KeyEventArgs e)
         {
-            // Ctrl+C is detected here but the branch does nothing, so copying happens only through
-            // the cell click handler.
+            // Ctrl+C copies the cell's text as the cell click handler does, and stops the grid's own
+            // copy of the whole row.
             if ((e.KeyboardDevice.IsKeyDown(Key.LeftCtrl) || e.KeyboardDevice.IsKeyDown(Key.RightCtrl)) && e.KeyboardDevice.IsKeyDown(Key.C))
             {
+                if (sender is DataGridCell cell && cell.Content is TextBlock textBlock && textBlock.Text != null)
+                {
+                    try
+                    {
+                        Clipboard.SetText(textBlock.Text);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    e.Handled = true;
+                }
             }
         }
 
@@ -331,13 +342,10 @@ namespace alvivik.wpf.control.datagrid.Events
                                                                             }
                                                                         }
                                                                         String newText = "";
-                                                                        // The typed text is reduced the same way, but it
-                                                                        // isn't date-normalised. A typed date has to be
-                                                                        // written year-to-second to line up with the
-                                                                        // rewritten values. For example, 2023-05-01 gives
-                                                                        // 20230501, which is far smaller than
-                                                                        // 20230501080000.
-                                                                        foreach (Char c in textStr)
+                                                                        // The typed text is rewritten and reduced the same
+                                                                        // way, so a typed 2023-05-01 gives 20230501000000.
+                                                                        String typedText = DateTime.TryParse(textStr, out timeValue) ? timeValue.ToString("yyyy-MM-dd HH:mm:ss") : textStr;
+                                                                        foreach (Char c in typedText)
                                                                         {
                                                                             if (Int32.TryParse(c.ToString(), out Int32 num))
                                                                             {
@@ -361,11 +369,16 @@ namespace alvivik.wpf.control.datagrid.Events
                                                                     }
                                                                     break;
                                                                 case "less":
-                                                                    // Unlike greater, less doesn't rewrite dates first.
-                                                                    // A date value is compared by its digits as they
-                                                                    // appear in its own ToString text.
+                                                                    // Like greater, less rewrites dates, the value's
+                                                                    // and the typed text, year-to-second first.
                                                                     if (propValue != null)
                                                                     {
+                                                                        DateTime timeValue;
+                                                                        if (DateTime.TryParse(propValue, out timeValue))
+                                                                        {
+                                                                            propValue = timeValue.ToString("yyyy-MM-dd HH:mm:ss");
+                                                                        }
+                                                                        String typedText = DateTime.TryParse(textStr, out timeValue) ? timeValue.ToString("yyyy-MM-dd HH:mm:ss") : textStr;
                                                                         String propNewVal = "";
                                                                         foreach (Char c in propValue)
                                                                         {
@@ -375,7 +388,7 @@ namespace alvivik.wpf.control.datagrid.Events
                                                                             }
                                                                         }
                                                                         String textNewVal = "";
-                                                                        foreach (Char c in textStr)
+                                                                        foreach (Char c in typedText)
                                                                         {
                                                                             if (Int32.TryParse(c.ToString(), out Int32 num))
                                                                             {
@@ -530,10 +543,9 @@ namespace alvivik.wpf.control.datagrid.Events
                                     var property = item.GetType().GetProperty(propertyName);
                                     if (property != null)
                                     {
-                                        // This path calls ToString without a null check. Here
-                                        // there's also no 30-item limit, so every distinct value
+                                        // There's no 30-item limit here, so every distinct value
                                         // becomes a checkbox.
-                                        String propValue = property.GetValue(item, null).ToString();
+                                        String propValue = property.GetValue(item, null)?.ToString();
                                         if (!propertyValues.Contains(propValue))
                                             propertyValues.Add(propValue);
                                     }
@@ -589,7 +601,7 @@ namespace alvivik.wpf.control.datagrid.Events
                     {
                         if (item is CheckBox checkBox && checkBox.IsChecked == true)
                         {
-                            propertyValues.Add(checkBox.Content.ToString());
+                            propertyValues.Add(checkBox.Content?.ToString());
                         }
                     }
                 }
@@ -661,7 +673,7 @@ namespace alvivik.wpf.control.datagrid.Events
                                                                         // Ticked values are checkbox text, so they match
                                                                         // rows by ToString exactly, the same form the
                                                                         // checkboxes were built from.
-                                                                        String propValue = property.GetValue(item, null).ToString();
+                                                                        String propValue = property.GetValue(item, null)?.ToString();
                                                                         if (propValue == pv)
                                                                         {
                                                                             oneList.Add(item);
