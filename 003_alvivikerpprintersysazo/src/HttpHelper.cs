@@ -46,7 +46,6 @@ namespace alvivik.erp.printer_sysazo
         {
             try
             {
-                alvivik.utils.HttpHelper.UpLoadFile(filePath, SysConfig.instance.url_sysazo_upload);
                 var resJson = alvivik.utils.HttpHelper.FileUpload(SysConfig.instance.url_sysazo_upload, filePath);
 
                 var res = JsonHelper.JSONToObject<response_data>(resJson);

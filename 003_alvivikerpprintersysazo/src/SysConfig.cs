@@ -46,6 +46,8 @@ namespace alvivik.erp.printer_sysazo
         public void Init()
         {
             Configuration cfa = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            if (cfa.AppSettings.Settings["ShopUrl"] != null && cfa.AppSettings.Settings["ShopUrl"].Value != "")
+                url_server = cfa.AppSettings.Settings["ShopUrl"].Value;
             if (cfa.AppSettings.Settings["ServerUrl"] != null && cfa.AppSettings.Settings["ServerUrl"].Value != "")
                 url_sysazo = cfa.AppSettings.Settings["ServerUrl"].Value;
             if(cfa.AppSettings.Settings["UploadUrl"] != null && cfa.AppSettings.Settings["UploadUrl"].Value != "")

@@ -54,7 +54,7 @@ namespace alvivik.erp.printer_sysazo.Page
             arg.user_name = tbUserName.Text;
             arg.password = tbPassword.Password;
             response_data response = HttpHelper.post(arg,"");
-            if (response.status==EResponseStatus.rsOK)
+            if (response.status==EResponseStatus.Success)
             {
                 //授权供应商
                 BllTemplate bllTemplate = new BllTemplate(SysConfig.instance.url_print);

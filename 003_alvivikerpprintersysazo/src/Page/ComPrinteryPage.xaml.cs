@@ -1,7 +1,6 @@
 using alvivik.erp.models;
 using alvivik.erp.printer_sysazo.ViewModel;
 using alvivik.wpf.control;
-using Prism.Regions;
 using TalriVo.Models.Print;
 using System.Windows;
 using System.Windows.Controls;

@@ -64,6 +64,13 @@ namespace alvivik.erp.printer_sysazo.ViewModel
 
         public DelegateCommand PaymentCommand { get; private set; }
 
+        public HomeViewModel()
+        {
+            files = new ObservableCollection<ShowOrder>();
+            logs = new ObservableCollection<string>();
+            PaymentCommand = new DelegateCommand(OnPayment);
+        }
+
         private void OnPayment()
         {
             if(data_grid.SelectedItems.Count == 0)
