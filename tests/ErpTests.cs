@@ -70,6 +70,20 @@ namespace tests
             Assert.NotEqual(200, bll.Delete<ComPrintery>(id));
         }
 
+        [Fact]
+        public void ServerUnreachable_CallsFailWithTheReason()
+        {
+            var bll = new BllTemplate("http://127.0.0.1:1/api/Print");
+            Assert.Equal(0, bll.Add(new ComPrintery()));
+            Assert.Null(bll.GetList<ComPrintery>(new List<SelectWhere>()));
+            Assert.False(bll.Exists<ComCompany>(new List<SelectWhere>()));
+            Assert.Equal((int)ErrorType.etSysError, bll.Delete<ComPrintery>(1));
+
+            var msg = "";
+            Assert.Equal("", new Shop("http://127.0.0.1:1").Login("shop01", "secret1", ref msg));
+            Assert.StartsWith("程序异常：", msg);
+        }
+
         private response_data Post(object data)
         {
             var req = new request_data();
