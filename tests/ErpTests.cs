@@ -71,6 +71,15 @@ namespace tests
         }
 
         [Fact]
+        public void Add_StoresTheCallersTextKey()
+        {
+            var bll = new BllTemplate(fx.Url + "/api/Print");
+            Assert.True(bll.Add(new SysUserRole() { RoleId = "shop_admin", RoleName = "店铺管理员", RoleType = 2 }) > 0);
+            var byKey = new List<SelectWhere>() { new SelectWhere() { Field = "RoleId", Value = "shop_admin" } };
+            Assert.Equal("店铺管理员", Assert.Single(bll.GetList<SysUserRole>(byKey)).RoleName);
+        }
+
+        [Fact]
         public void ServerUnreachable_CallsFailWithTheReason()
         {
             var bll = new BllTemplate("http://127.0.0.1:1/api/Print");

@@ -1,5 +1,6 @@
-// Stand-in of the shop server's side: one in-memory list of rows per model, the identity key from
-// the model's SugarColumn attributes, and login against the DESEncrypt'd password.
+// Stand-in of the shop server's side: one in-memory list of rows per model, the primary key from
+// the model's SugarColumn attributes (numbered on insert where it is an identity), and login against
+// the DESEncrypt'd password.
 using Newtonsoft.Json.Linq;
 using SqlSugar;
 using System;
@@ -36,7 +37,9 @@ namespace ServerStub
         {
             var res = new ResponseData();
             var type = typeof(RequestData).Assembly.GetTypes().FirstOrDefault(t => t.Name == req.ModelName);
-            var key = type?.GetProperties().FirstOrDefault(p => p.GetCustomAttribute<SugarColumn>()?.IsIdentity == true)?.Name;
+            var keyProperty = type?.GetProperties().FirstOrDefault(p => p.GetCustomAttribute<SugarColumn>()?.IsPrimaryKey == true);
+            var key = keyProperty?.Name;
+            var identity = keyProperty?.GetCustomAttribute<SugarColumn>().IsIdentity == true;
             if (key == null)
             {
                 res.SetError(ErrorType.etModelError);
@@ -44,14 +47,14 @@ namespace ServerStub
             }
             var rows = Rows(req.ModelName);
             var data = req.Data == null ? null : JToken.FromObject(req.Data);
-            Func<JObject, bool> byKey = r => (int)r[key] == (int)(data is JObject o ? o[key] : data);
+            Func<JObject, bool> byKey = r => JToken.DeepEquals(r[key], data is JObject o ? o[key] : data);
             switch (req.Action)
             {
                 case "a1":
                     var row = JObject.FromObject(data.ToObject(type));
-                    row[key] = rows.Count == 0 ? 1 : rows.Max(r => (int)r[key]) + 1;
+                    if (identity) row[key] = rows.Count == 0 ? 1 : rows.Max(r => (int)r[key]) + 1;
                     rows.Add(row);
-                    res.Data = row[key];
+                    res.Data = identity ? row[key] : 1;
                     break;
                 case "a3":
                     var index = rows.FindIndex(r => byKey(r));

@@ -3,7 +3,7 @@ using SqlSugar;
 namespace TalriVo.Models.Print
 {
 	/// <summary>
-	/// Merchant user role; its key is text, although it is marked as an identity column.
+	/// Merchant user role; its key is text, given by the caller.
 	/// </summary>
 	[SugarTable("sys_user_role")]
     public class SysUserRole
@@ -15,7 +15,7 @@ namespace TalriVo.Models.Print
        /// <summary>
        /// Role key.
        /// </summary>
-       [SugarColumn(IsPrimaryKey = true, IsIdentity = true, ColumnName = "role_id")]
+       [SugarColumn(IsPrimaryKey = true, ColumnName = "role_id")]
         public string RoleId { get; set; }
 
         /// <summary>
