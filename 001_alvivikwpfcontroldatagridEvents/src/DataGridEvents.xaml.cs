@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Numerics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -91,10 +92,9 @@ namespace alvivik.wpf.control.datagrid.Events
                             if (datatemp != null && datatemp.Column != null && datatemp.Column.SortMemberPath != null)
                             {
                                 String propertyName = datatemp.Column.SortMemberPath;
-                                // The source has to be enumerable as objects, so a sequence of
-                                // value types such as List<int> doesn't cast and makes
-                                // originItemsSource null.
-                                IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource as IEnumerable<Object>;
+                                // The source is read as objects whatever it holds (a List<int>, a
+                                // data view), and an unset source reads as empty.
+                                IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource?.Cast<Object>() ?? new List<Object>();
                                 List<String> propertyValues = new List<String>();
                                 foreach (var item in originItemsSource)
                                 {
@@ -190,9 +190,9 @@ namespace alvivik.wpf.control.datagrid.Events
                             {
                                 // A StackPanel header is matched by reference identity, so the
                                 // header instance that earlier code built has to stay in place.
-                                if (tempGrid.DataContext != null && tempGrid.DataContext is StackPanel stackTempGridHeader)
+                                if (tempGrid.DataContext != null)
                                 {
-                                    if (stackTempGridHeader == stackHeader)
+                                    if (tempGrid.DataContext == stackHeader)
                                     {
                                         // The icon is added only if no tagged Path exists yet, so
                                         // repeated filtering on the same column doesn't stack
@@ -284,7 +284,7 @@ namespace alvivik.wpf.control.datagrid.Events
                                                     // not from the rows shown now. Filters on different
                                                     // columns therefore don't combine: the latest one
                                                     // replaces the earlier one.
-                                                    IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource as IEnumerable<Object>;
+                                                    IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource?.Cast<Object>() ?? new List<Object>();
 
                                                     List<Object> oneList = new List<Object>();
                                                     foreach (var item in originItemsSource)
@@ -319,7 +319,15 @@ namespace alvivik.wpf.control.datagrid.Events
                                                                     if (propValue != null)
                                                                     {
                                                                         DateTime timeValue;
-                                                                        // Values that parse as dates are first rewritten in
+                                                                        // A value and typed text that both parse as numbers are
+                                                                        // compared as numbers, so signs and decimal points count.
+                                                                        if (Decimal.TryParse(propValue, out Decimal numValue) && Decimal.TryParse(textStr, out Decimal numText))
+                                                                        {
+                                                                            if (numValue >= numText)
+                                                                                oneList.Add(item);
+                                                                            break;
+                                                                        }
+                                                                        // Other values that parse as dates are first rewritten in
                                                                         // a fixed year-to-second layout, so their digits
                                                                         // read in chronological order. For example,
                                                                         // 2023-05-01 08:00:00 becomes the digits
@@ -331,9 +339,7 @@ namespace alvivik.wpf.control.datagrid.Events
                                                                         String newPropVal = "";
                                                                         // Only single-digit characters are kept and joined.
                                                                         // Signs, separators and letters are dropped. For
-                                                                        // example, "12.5" becomes 125 and "-5" becomes 5, so
-                                                                        // decimals and negatives are compared by their bare
-                                                                        // digits.
+                                                                        // example, "A-12" becomes 12.
                                                                         foreach (Char c in propValue)
                                                                         {
                                                                             if (Int32.TryParse(c.ToString(), out Int32 num))
@@ -357,11 +363,9 @@ namespace alvivik.wpf.control.datagrid.Events
                                                                         // less.
                                                                         if (!String.IsNullOrEmpty(newPropVal) && !String.IsNullOrEmpty(newText))
                                                                         {
-                                                                            // Greater includes equal values (>=). long.Parse
-                                                                            // throws OverflowException when the joined digits
-                                                                            // exceed the long range, which takes more than 19
-                                                                            // digits.
-                                                                            if (long.Parse(newPropVal) >= long.Parse(newText))
+                                                                            // Greater includes equal values (>=). The joined
+                                                                            // digits are read as a BigInteger, so any count fits.
+                                                                            if (BigInteger.Parse(newPropVal) >= BigInteger.Parse(newText))
                                                                             {
                                                                                 oneList.Add(item);
                                                                             }
@@ -369,11 +373,20 @@ namespace alvivik.wpf.control.datagrid.Events
                                                                     }
                                                                     break;
                                                                 case "less":
-                                                                    // Like greater, less rewrites dates, the value's
-                                                                    // and the typed text, year-to-second first.
+                                                                    // Like greater, less compares numbers as numbers and
+                                                                    // rewrites dates, the value's and the typed text,
+                                                                    // year-to-second first.
                                                                     if (propValue != null)
                                                                     {
                                                                         DateTime timeValue;
+                                                                        // A value and typed text that both parse as numbers are
+                                                                        // compared as numbers, so signs and decimal points count.
+                                                                        if (Decimal.TryParse(propValue, out Decimal numValue) && Decimal.TryParse(textStr, out Decimal numText))
+                                                                        {
+                                                                            if (numValue <= numText)
+                                                                                oneList.Add(item);
+                                                                            break;
+                                                                        }
                                                                         if (DateTime.TryParse(propValue, out timeValue))
                                                                         {
                                                                             propValue = timeValue.ToString("yyyy-MM-dd HH:mm:ss");
@@ -398,7 +411,7 @@ namespace alvivik.wpf.control.datagrid.Events
                                                                         if (!String.IsNullOrEmpty(propNewVal) && !String.IsNullOrEmpty(textNewVal))
                                                                         {
                                                                             // Less includes equal values (<=).
-                                                                            if (long.Parse(propNewVal) <= long.Parse(textNewVal))
+                                                                            if (BigInteger.Parse(propNewVal) <= BigInteger.Parse(textNewVal))
                                                                             {
                                                                                 oneList.Add(item);
                                                                             }
@@ -453,9 +466,9 @@ namespace alvivik.wpf.control.datagrid.Events
                                                 }
                                                 else if (item.Header is StackPanel stackHeader)
                                                 {
-                                                    if (tempGrid.DataContext != null && tempGrid.DataContext is StackPanel stackTempGridHeader)
+                                                    if (tempGrid.DataContext != null)
                                                     {
-                                                        if (stackTempGridHeader == stackHeader)
+                                                        if (tempGrid.DataContext == stackHeader)
                                                         {
                                                             bool hasFilter = false;
                                                             for (Int32 i = 0; i < stackHeader.Children.Count; i++)
@@ -536,7 +549,7 @@ namespace alvivik.wpf.control.datagrid.Events
                             if (datatemp != null && datatemp.Column != null && datatemp.Column.SortMemberPath != null)
                             {
                                 String propertyName = datatemp.Column.SortMemberPath;
-                                IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource as IEnumerable<Object>;
+                                IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource?.Cast<Object>() ?? new List<Object>();
                                 List<String> propertyValues = new List<String>();
                                 foreach (var item in originItemsSource)
                                 {
@@ -615,9 +628,10 @@ namespace alvivik.wpf.control.datagrid.Events
                         {
                             if (tempGrid.Tag is AlvivikDataGrid dataGrid)
                             {
-                                IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource as IEnumerable<Object>;
-                                // OriginItemsSource is assigned back directly, so the grid shows
-                                // the source itself again rather than a filtered copy.
+                                IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource?.Cast<Object>() ?? new List<Object>();
+                                // OriginItemsSource is assigned back, read as objects (a list of
+                                // objects stays the same instance), so the grid shows the whole
+                                // source again rather than a filtered copy.
                                 dataGrid.ItemsSource = originItemsSource;
                                 if (panel.TemplatedParent is MenuItem menu1)
                                 {
@@ -641,7 +655,7 @@ namespace alvivik.wpf.control.datagrid.Events
                         {
                             if (tempGrid.Tag is AlvivikDataGrid dataGrid)
                             {
-                                IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource as IEnumerable<Object>;
+                                IEnumerable<Object> originItemsSource = dataGrid.OriginItemsSource?.Cast<Object>() ?? new List<Object>();
                                 if (originItemsSource != null)
                                 {
                                     // Count() enumerates the source once before the filter pass
@@ -729,9 +743,9 @@ namespace alvivik.wpf.control.datagrid.Events
                                                             }
                                                             else if (item.Header is StackPanel stackHeader)
                                                             {
-                                                                if (conTempGrid.DataContext != null && conTempGrid.DataContext is StackPanel stackTempGridHeader)
+                                                                if (conTempGrid.DataContext != null)
                                                                 {
-                                                                    if (stackTempGridHeader == stackHeader)
+                                                                    if (conTempGrid.DataContext == stackHeader)
                                                                     {
                                                                         bool hasFilter = false;
                                                                         for (Int32 i = 0; i < stackHeader.Children.Count; i++)
