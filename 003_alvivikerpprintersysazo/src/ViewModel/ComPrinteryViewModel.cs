@@ -21,7 +21,7 @@ namespace alvivik.erp.printer_sysazo.ViewModel
             set { _printeres = value; RaisePropertyChanged(nameof(printeres)); }
         }
         
-        private ComPrintery _current = new();
+        private ComPrintery _current;
         public ComPrintery current 
         {
             get { return _current; }
@@ -55,7 +55,7 @@ namespace alvivik.erp.printer_sysazo.ViewModel
                 }
             });
 
-            this.printeres = new ObservableCollection<ComPrintery>(SysConfig.instance.printeries);
+            this.printeres = new ObservableCollection<ComPrintery>(SysConfig.instance.printeries ?? new());
         }
 
         private void OnAdd()
@@ -80,6 +80,7 @@ namespace alvivik.erp.printer_sysazo.ViewModel
                 MessageBox.Show("删除供应商失败！", "供应商管理", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
+            SysConfig.instance.printeries.Remove(current);
             printeres.Remove(current);
             current = null;
         }

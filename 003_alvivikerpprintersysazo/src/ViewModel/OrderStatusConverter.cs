@@ -47,6 +47,8 @@ namespace alvivik.erp.printer_sysazo.ViewModel
                     return EOrderStatus.osUpload;
                 case "正在下单":
                     return EOrderStatus.osOrder;
+                case "待付款":
+                    return EOrderStatus.osNonPay;
                 case "下单完成":
                     return EOrderStatus.osComplete;
                 case "下单异常":
