@@ -28,7 +28,7 @@ namespace alvivik.wpf.control.datagrid
 
         public AlvivikDataGrid()
         {
-            events ??= new ResourceDictionary() { Source = new Uri("/alvivik.wpf.control.datagrid;component/src/DataGridEvents.xaml", UriKind.Relative) };
+            events ??= new ResourceDictionary() { Source = new Uri("/alvivik.wpf.control.datagrid;component/Events/DataGridEvents.xaml", UriKind.Relative) };
             CellStyle = (Style)events["DataGridCellStyle"];
             ColumnHeaderStyle = (Style)events["DataGridColumnHeaderStyle"];
         }
