@@ -40,7 +40,7 @@ namespace TalriVo.Models
         /// <summary>
         /// Starts at 200, so a response reports success until SetError is called.
         /// </summary>
-        private int _ErrorCode = 200;
+        private int _ErrorCode = (int)ErrorType.etSuccess;
 
         public ResponseData()
         {

@@ -75,7 +75,7 @@ namespace alvivik.erp.printer_sysazo.ViewModel
             if (MessageBox.Show($"确定要删除供应商{current.PtyName}吗？", "供应商管理", MessageBoxButton.OKCancel, MessageBoxImage.Information) != MessageBoxResult.OK) return;
             var bll = new BllTemplate(SysConfig.instance.url_print);
             var result = bll.Delete<ComPrintery>(current.ComPtyId);
-            if ((int)result != 200)
+            if (result != (int)ErrorType.etSuccess)
             {
                 MessageBox.Show("删除供应商失败！", "供应商管理", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -94,7 +94,7 @@ namespace alvivik.erp.printer_sysazo.ViewModel
             current.Enable = true;
             var bll = new BllTemplate(SysConfig.instance.url_print);
             var result = bll.Update(current);
-            if ((int)result == 200)
+            if (result == (int)ErrorType.etSuccess)
                 MessageBox.Show("启用成功！", "供应商管理", MessageBoxButton.OK, MessageBoxImage.Information);
             else MessageBox.Show("启用失败！", "供应商管理", MessageBoxButton.OK, MessageBoxImage.Information);
             LoadPrintery();
@@ -110,7 +110,7 @@ namespace alvivik.erp.printer_sysazo.ViewModel
             current.Enable = false;
             var bll = new BllTemplate(SysConfig.instance.url_print);
             var result = bll.Update(current);
-            if ((int)result == 200)
+            if (result == (int)ErrorType.etSuccess)
                 MessageBox.Show("停用成功！", "供应商管理", MessageBoxButton.OK, MessageBoxImage.Information);
             else MessageBox.Show("停用失败！", "供应商管理", MessageBoxButton.OK, MessageBoxImage.Information);
             LoadPrintery();

@@ -25,7 +25,7 @@ namespace alvivik.erp.bll
         public int Add<T>(T model)
         {
             var res = Post<T>("a1", model);
-            return res.ErrorCode == 200 ? Convert.ToInt32(res.Data) : 0;
+            return res.ErrorCode == (int)ErrorType.etSuccess ? Convert.ToInt32(res.Data) : 0;
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace alvivik.erp.bll
         public T GetModel<T>(int id)
         {
             var res = Post<T>("u1", id);
-            return res.ErrorCode == 200 && res.Data is JToken data ? data.ToObject<T>() : default;
+            return res.ErrorCode == (int)ErrorType.etSuccess && res.Data is JToken data ? data.ToObject<T>() : default;
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace alvivik.erp.bll
         public List<T> GetList<T>(List<SelectWhere> where, string key = "", int pageIndex = 0, int pageSize = 0)
         {
             var res = Post<T>("u2", where, new QueryInfo() { key = key, pageIndex = pageIndex, pageSize = pageSize });
-            return res.ErrorCode == 200 && res.Data is JToken data ? data.ToObject<List<T>>() : null;
+            return res.ErrorCode == (int)ErrorType.etSuccess && res.Data is JToken data ? data.ToObject<List<T>>() : null;
         }
 
         public bool Exists<T>(List<SelectWhere> where)

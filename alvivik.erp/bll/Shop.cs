@@ -23,7 +23,7 @@ namespace alvivik.erp.bll
         {
             var res = BllTemplate.Request(url + "/api/Login", new RequestData() { ModelName = nameof(SysUser), Data = new SysUser() { UserName = userName, Password = password } });
             message = res.ErrorMsg;
-            return res.ErrorCode == 200 && res.Data != null ? res.Data.ToString() : "";
+            return res.ErrorCode == (int)ErrorType.etSuccess && res.Data != null ? res.Data.ToString() : "";
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace alvivik.erp.bll
         public SysUser UserInfo(string token)
         {
             var res = BllTemplate.Request(url + "/api/UserInfo", new RequestData() { ModelName = nameof(SysUser), Data = token });
-            return res.ErrorCode == 200 && res.Data is JToken data ? data.ToObject<SysUser>() : null;
+            return res.ErrorCode == (int)ErrorType.etSuccess && res.Data is JToken data ? data.ToObject<SysUser>() : null;
         }
     }
 }
